@@ -380,13 +380,13 @@ namespace Mbox2Pst
                         break;
                     }
                     String EightDiffB = String.Empty;
-                    int bsCnt = fileList[cnt].ToString().LastIndexOf('\\');
+                    int bsCnt = fileList[cnt].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
                     { EightDiffB = fileList[cnt].ToString().Substring(bsCnt + 1); bsCnt = EightDiffB.ToString().LastIndexOf('.'); if (bsCnt != -1) { EightDiffB = EightDiffB.ToString().Substring(0, bsCnt); } }
 
                     String TmpDest100 = String.Empty;
                     String TmpDest10 = String.Empty;
-                    bsCnt = bath_destPath.ToString().LastIndexOf('\\');
+                    bsCnt = bath_destPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
                     {
                         TmpDest100 = bath_destPath.ToString().Substring(bsCnt + 1);
@@ -409,13 +409,13 @@ namespace Mbox2Pst
                     }
 
                     String TmpDest30 = fileList[cnt].ToString().Substring(lenofPath + 1);
-                    bsCnt = bath_destPath.ToString().LastIndexOf('\\');
+                    bsCnt = bath_destPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                     if (bsCnt != -1)
                     {
                         while (bsCnt != -1)
                         {
-                            bsCnt = TmpDest30.IndexOf('\\');
+                            bsCnt = TmpDest30.IndexOf(Path.DirectorySeparatorChar);
                             if (bsCnt == -1)
                             {
                                 break;
@@ -787,7 +787,7 @@ namespace Mbox2Pst
                 {
                     fillGrid("O", openFileDialog2.FileNames);
                     string folderPath = string.Empty;
-                    int bsCnt = fileList[0].ToString().LastIndexOf('\\');
+                    int bsCnt = fileList[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
                     {
                         folderPath = fileList[0].ToString().Substring(0, bsCnt + 1);
@@ -991,7 +991,7 @@ namespace Mbox2Pst
         {
             try
             {
-                if (!this.txtExtractLocation.InvokeRequired)
+                if (!this.InvokeRequired)
                 {
                     lblBottomMsg2.Text = "PST Save Path";
                     noOfFilesLbl.Focus();

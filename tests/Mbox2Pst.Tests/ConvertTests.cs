@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Mbox2Pst.Tests
+{
+    public class ConvertTests
+    {
+        static readonly DateTime Sent = new DateTime(2024, 3, 5, 10, 20, 30, DateTimeKind.Utc);
+
+        static string[] Documents(string folder)
+        {
+            return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+        }
+
+        [Fact]
+        public void OriginalFileNameGivesEachMessageItsDocumentInTheInputFolder()
+        {
+            using (FormRun run = new FormRun())
+            {
+                string a = run.Message("in/a.msg", "Quarterly report", Sent, "report.txt");
+                string b = run.Message("in/b.msg", "Second", Sent);
+                run.AddFiles(a, b);
+                Assert.Equal("2 Files Selected", run.Get<Label>("noOfFilesLbl").Text);
+
+                string output = run.Convert(Path.Combine(run.Folder, "out"));
+                Assert.Equal(new[] { "a.xps", "b.xps" }, Documents(Path.Combine(output, "in")));
+                string document = File.ReadAllText(Path.Combine(output, "in", "a.xps"));
+                Assert.Contains("<h5>Date: " + Sent.ToLocalTime() + "</h5>", document);
+                Assert.Contains("<h5>From: \"Ann Sender\" <ann@example.com></h5>", document);
+                Assert.Contains("<h5>To: \"Bob\" <bob@example.com></h5>", document);
+                Assert.Contains("<h5>Subject: Quarterly report</h5>", document);
+                Assert.Contains("<h5>Attachment: report.txt; </h5>", document);
+                Assert.Contains("Body of Quarterly report", document);
+                Assert.Equal("data of report.txt", File.ReadAllText(Path.Combine(output, "in", "Income Doc (No Text in Email) - Attachments", "report.txt")));
+                Assert.Equal(2, run.Messages.Count);
+                Assert.StartsWith("Converting Process has been Completed Successfully...", run.Messages[0]);
+                Assert.StartsWith("Thanks for trying", run.Messages[1]);
+            }
+        }
+
+        [Fact]
+        public void NamingRulesNameTheDocumentsAndNumberTheSecondOfOneName()
+        {
+            using (FormRun run = new FormRun())
+            {
+                string a = run.Message("in/a.msg", "Minutes", Sent);
+                string b = run.Message("in/b.msg", "Minutes", Sent);
+                DateTime local = Sent.ToLocalTime();
+                string name = "Minutes. " + local.Day + "." + local.Month + "." + local.Year;
+
+                run.Get<ComboBox>("globalSortSelctr").SelectedItem = "Subject. Day.Month.Year";
+                run.AddFiles(a, b);
+                string output = run.Convert(Path.Combine(run.Folder, "out1"));
+                Assert.Equal(new[] { name + ". 1.xps", name + ".xps" }, Documents(Path.Combine(output, "in")));
+
+                run.Get<ComboBox>("globalSortSelctr").SelectedItem = "Auto Number";
+                run.AddFiles(a, b);
+                output = run.Convert(Path.Combine(run.Folder, "out2"));
+                Assert.Equal(new[] { "0.xps", "1.xps" }, Documents(Path.Combine(output, "in")));
+            }
+        }
+
+        [Fact]
+        public void EvaluationConvertsTwentyFiveMessagesOfTwentySix()
+        {
+            using (FormRun run = new FormRun())
+            {
+                run.AddFiles(Enumerable.Range(0, 26).Select(i => run.Message("in/m" + i + ".msg", "Message " + i, Sent)).ToArray());
+                string output = run.Convert(Path.Combine(run.Folder, "out"));
+                Assert.Equal(25, Documents(Path.Combine(output, "in")).Length);
+            }
+        }
+
+        [Fact]
+        public void StopProcessingStopsBeforeTheNextMessage()
+        {
+            using (FormRun run = new FormRun())
+            {
+                run.AddFiles(Enumerable.Range(0, 4).Select(i => run.Message("in/m" + i + ".msg", "Message " + i, Sent)).ToArray());
+                string destination = Path.Combine(run.Folder, "out");
+                run.StartConvert(destination);
+                // Nothing pumps the window's messages meanwhile, so the worker waits after its first message to show its progress.
+                Assert.True(SpinWait.SpinUntil(() => Directory.GetDirectories(destination, "Mbox2Pst_*").Any(d => File.Exists(Path.Combine(d, "in", "m0.xps"))), 60000));
+                run.Click("btnCancelProcessing");
+                string output = run.Converted(destination);
+                Assert.Equal(new[] { "m0.xps" }, Documents(Path.Combine(output, "in")));
+                Assert.StartsWith("Are you sure?", run.Messages[0]);
+                Assert.StartsWith("Converting Process has been Stopped Forecfully...", run.Messages[1]);
+            }
+        }
+
+        [Fact]
+        public void ConvertWithNothingSelectedWarnsAndStartsNoRun()
+        {
+            using (FormRun run = new FormRun())
+            {
+                run.Click("picConvert");
+                Assert.Equal(new[] { "Please Browse Any File(s) or Directory (Folder) for converting" }, run.Messages);
+                Assert.Equal(new[] { "MessageBoxForm" }, run.Shown);
+                Assert.Null(run.Get<Thread>("mthRun"));
+            }
+        }
+    }
+}
