@@ -669,7 +669,8 @@ namespace Mbox2Pst
                     string[] filesArr = Directory.GetFiles(txtExtractLocation.Text.Trim(), "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesArr)
                     {
-                        if ((file.ToLower().EndsWith(".pst")))
+                        if ((!(file.ToLower().EndsWith(".pst"))) &&
+                          (!(file.ToLower().EndsWith(".cab"))))
                         {
                             int iCtr = fileList.Add(file);
                             fStr = new fileData();

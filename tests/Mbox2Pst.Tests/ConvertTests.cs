@@ -104,5 +104,22 @@ namespace Mbox2Pst.Tests
                 Assert.Null(run.Get<Thread>("mthRun"));
             }
         }
+
+        [Fact]
+        public void AddFolderSelectsItsMessagesAndMirrorsItsSubfolders()
+        {
+            using (FormRun run = new FormRun())
+            {
+                run.Message("in/a.msg", "Top", Sent);
+                run.Message("in/sub/b.msg", "Nested", Sent);
+                File.WriteAllText(Path.Combine(run.Folder, "in", "archive.pst"), "not a message");
+                run.AddFolder(Path.Combine(run.Folder, "in"));
+                Assert.Equal("2 Files Selected", run.Get<Label>("noOfFilesLbl").Text);
+
+                string output = run.Convert(Path.Combine(run.Folder, "out"));
+                Assert.Equal(new[] { "a.xps" }, Documents(Path.Combine(output, "in")));
+                Assert.Equal(new[] { "b.xps" }, Documents(Path.Combine(output, "in", "sub")));
+            }
+        }
     }
 }
