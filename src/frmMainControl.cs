@@ -715,6 +715,7 @@ namespace Mbox2Pst
                             worker.Kill();
                     }
                 }
+                Environment.Exit(0);
             }
         }
 
