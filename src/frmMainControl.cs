@@ -239,6 +239,8 @@ namespace Mbox2Pst
                 g.Flush();
                 g.Dispose();
                 bitmap.Dispose();
+                img.Dispose();
+                fileStream.Close();
                 System.GC.Collect();
             }
             catch (Exception ex)
@@ -372,6 +374,7 @@ namespace Mbox2Pst
             try
             {
                 int lenofPath = bath_destPath.Length;
+                int failedCnt = 0;
                 //
                 for (int cnt = 0; cnt < fileList.Count; cnt++)
                 {
@@ -513,12 +516,12 @@ namespace Mbox2Pst
                         catch { }
                         newHeader = "<br> <div style=\"color:Red; line-height:30px !important; width:650px; height:100px !important; background-color:Yellow; font-size:14px; font-family:Calibri\"><p style=\"background-color:White; color:Red; font-size:18px; font-family:Calibri; font-weight:bold; align: center\">" + headerTitle + "</p>";
                         try { if (mailMessage.Date.ToString().Length > 0) newHeader = newHeader + "<h5>Date: " + mailMessage.Date.ToString() + "</h5>"; } catch { }
-                        try { if (mailMessage.From.ToString().Length > 0) newHeader = newHeader + "<h5>From: " + mailMessage.From.ToString() + "</h5>"; } catch { }
-                        try { if (mailMessage.To.ToString().Length > 0) newHeader = newHeader + "<h5>To: " + mailMessage.To.ToString() + "</h5>"; } catch { }
-                        try { if (mailMessage.CC.Count > 0) newHeader = newHeader + "<h5>CC: " + mailMessage.CC.ToString() + "</h5>"; } catch { }
-                        try { if (mailMessage.Bcc.Count > 0) newHeader = newHeader + "<h5>Bcc: " + mailMessage.Bcc.ToString() + "</h5>"; } catch { }
-                        try { if (mailMessage.Subject.ToString().Length > 0) newHeader = newHeader + "<h5>Subject: " + mailMessage.Subject.ToString() + "</h5>"; } catch { }
-                        try { if (attchmentNames.Length > 0) newHeader = newHeader + "<h5>Attachment: " + attchmentNames.ToString() + "</h5>"; } catch { }
+                        try { if (mailMessage.From.ToString().Length > 0) newHeader = newHeader + "<h5>From: " + System.Net.WebUtility.HtmlEncode(mailMessage.From.ToString()) + "</h5>"; } catch { }
+                        try { if (mailMessage.To.ToString().Length > 0) newHeader = newHeader + "<h5>To: " + System.Net.WebUtility.HtmlEncode(mailMessage.To.ToString()) + "</h5>"; } catch { }
+                        try { if (mailMessage.CC.Count > 0) newHeader = newHeader + "<h5>CC: " + System.Net.WebUtility.HtmlEncode(mailMessage.CC.ToString()) + "</h5>"; } catch { }
+                        try { if (mailMessage.Bcc.Count > 0) newHeader = newHeader + "<h5>Bcc: " + System.Net.WebUtility.HtmlEncode(mailMessage.Bcc.ToString()) + "</h5>"; } catch { }
+                        try { if (mailMessage.Subject.ToString().Length > 0) newHeader = newHeader + "<h5>Subject: " + System.Net.WebUtility.HtmlEncode(mailMessage.Subject.ToString()) + "</h5>"; } catch { }
+                        try { if (attchmentNames.Length > 0) newHeader = newHeader + "<h5>Attachment: " + System.Net.WebUtility.HtmlEncode(attchmentNames.ToString()) + "</h5>"; } catch { }
                         newHeader += "<hr></div>";
                         newHeader += System.Text.Encoding.UTF8.GetString(bodyContent);
                         newHeader += "<br>";
@@ -562,12 +565,14 @@ namespace Mbox2Pst
                     }
                     catch
                     {
+                        failedCnt += 1;
                     }
 
                     updateProgressStatus((cnt + 1));
                 }
                 String strMsg_T = String.Empty;
                 if (global_cancelExecution == true) { strMsg_T = "Converting Process has been Stopped Forecfully..."; }
+                else if (failedCnt > 0) { strMsg_T = "Converting Process has been Completed, " + failedCnt.ToString() + " File(s) could not be Converted..."; }
                 else { strMsg_T = "Converting Process has been Completed Successfully..."; }
                 strMsg_T += "\nConverted Files are at: " + destPathTxtBx.Text.Trim();
                 btnButtonsEnabler();
@@ -580,6 +585,7 @@ namespace Mbox2Pst
             }
             catch
             {
+                btnButtonsEnabler();
             }
         }
         #endregion WaterMark
@@ -631,6 +637,7 @@ namespace Mbox2Pst
                                        MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
+                global_cancelExecution = true;
                 string strTmp = "winword";
                 Process[] workers = Process.GetProcesses();
                 {
@@ -638,7 +645,7 @@ namespace Mbox2Pst
                     {
                         string workerName = worker.ProcessName.ToLower();
                         if (workerName.Contains(strTmp))
-                            worker.Kill();
+                            worker.CloseMainWindow();
                     }
                 }
             }
@@ -712,7 +719,7 @@ namespace Mbox2Pst
                     {
                         string workerName = worker.ProcessName.ToLower();
                         if (workerName.Contains(strTmp))
-                            worker.Kill();
+                            worker.CloseMainWindow();
                     }
                 }
                 Environment.Exit(0);
@@ -864,6 +871,8 @@ namespace Mbox2Pst
                         btnCancelProcessing.Visible = true;
                         lblBottomMsg2.Visible = true;
                         globalSortSelctr.Enabled = false;
+                        picAddFiles.Enabled = false;
+                        picAddFolder.Enabled = false;
 
                         mthRun.Start();
                     }
@@ -954,14 +963,14 @@ namespace Mbox2Pst
                             break;
                         case 1:
                             this.lblBottomMsg2.Visible = true;
-                            this.lblBottomMsg2.Text = "Consumed : 1 second.";
+                            this.lblBottomMsg2.Text = "1 file processed.";
                             break;
                         case -2:
                             break;
                         default:
                             this.lblBottomMsg2.Visible = true;
                             string tmpStr = string.Empty;
-                            tmpStr = tmpStr + Total.ToString() + " seconds.";
+                            tmpStr = tmpStr + Total.ToString() + " files processed.";
                             this.lblBottomMsg2.Text = tmpStr;
                             break;
                     }
@@ -1017,6 +1026,8 @@ namespace Mbox2Pst
                     //
                     global_cancelExecution = false;
                     globalSortSelctr.Enabled = true;
+                    picAddFiles.Enabled = true;
+                    picAddFolder.Enabled = true;
                     btnCancelProcessing.Visible = false;
                 }
                 else

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -30,8 +31,8 @@ namespace Mbox2Pst.Tests
                 Assert.Equal(new[] { "a.xps", "b.xps" }, Documents(Path.Combine(output, "in")));
                 string document = File.ReadAllText(Path.Combine(output, "in", "a.xps"));
                 Assert.Contains("<h5>Date: " + Sent.ToLocalTime() + "</h5>", document);
-                Assert.Contains("<h5>From: \"Ann Sender\" <ann@example.com></h5>", document);
-                Assert.Contains("<h5>To: \"Bob\" <bob@example.com></h5>", document);
+                Assert.Contains("<h5>From: &quot;Ann Sender&quot; &lt;ann@example.com&gt;</h5>", document);
+                Assert.Contains("<h5>To: &quot;Bob&quot; &lt;bob@example.com&gt;</h5>", document);
                 Assert.Contains("<h5>Subject: Quarterly report</h5>", document);
                 Assert.Contains("<h5>Attachment: report.txt; </h5>", document);
                 Assert.Contains("Body of Quarterly report", document);
@@ -76,20 +77,32 @@ namespace Mbox2Pst.Tests
         }
 
         [Fact]
-        public void StopProcessingStopsBeforeTheNextMessage()
+        public void StopProcessingAndClosingTheWindowStopTheRun()
         {
             using (FormRun run = new FormRun())
             {
-                run.AddFiles(Enumerable.Range(0, 4).Select(i => run.Message("in/m" + i + ".msg", "Message " + i, Sent)).ToArray());
-                string destination = Path.Combine(run.Folder, "out");
-                run.StartConvert(destination);
-                // Nothing pumps the window's messages meanwhile, so the worker waits after its first message to show its progress.
-                Assert.True(SpinWait.SpinUntil(() => Directory.GetDirectories(destination, "Mbox2Pst_*").Any(d => File.Exists(Path.Combine(d, "in", "m0.xps"))), 60000));
-                run.Click("btnCancelProcessing");
-                string output = run.Converted(destination);
-                Assert.Equal(new[] { "m0.xps" }, Documents(Path.Combine(output, "in")));
+                string[] messages = Enumerable.Range(0, 4).Select(i => run.Message("in/m" + i + ".msg", "Message " + i, Sent)).ToArray();
+                // m1 is large: the worker is still on it when the closing question is answered.
+                run.Message("in/m1.msg", "Message 1", Sent, "large.txt", new string('x', 30000000));
+                Func<Action, string[]> stopAfterFirstMessage = stop =>
+                {
+                    run.Messages.Clear();
+                    run.AddFiles(messages);
+                    string destination = Path.Combine(run.Folder, Path.GetRandomFileName());
+                    run.StartConvert(destination);
+                    // Nothing pumps the window's messages meanwhile, so the worker waits after its first message to show its progress.
+                    Assert.True(SpinWait.SpinUntil(() => Directory.GetDirectories(destination, "Mbox2Pst_*").Any(d => File.Exists(Path.Combine(d, "in", "m0.xps"))), 60000));
+                    stop();
+                    return Documents(Path.Combine(run.Converted(destination), "in"));
+                };
+
+                Assert.Equal(new[] { "m0.xps" }, stopAfterFirstMessage(() => run.Click("btnCancelProcessing")));
                 Assert.StartsWith("Are you sure?", run.Messages[0]);
                 Assert.StartsWith("Converting Process has been Stopped Forecfully...", run.Messages[1]);
+
+                // The closing question does not hold the worker: on Yes it stops before the next message.
+                Assert.Subset(new HashSet<string> { "m0.xps", "m1.xps" }, new HashSet<string>(stopAfterFirstMessage(() => run.Form.Close())));
+                Assert.StartsWith("Are you sure?", run.Messages.Single());
             }
         }
 
@@ -113,12 +126,14 @@ namespace Mbox2Pst.Tests
                 run.Message("in/a.msg", "Top", Sent);
                 run.Message("in/sub/b.msg", "Nested", Sent);
                 File.WriteAllText(Path.Combine(run.Folder, "in", "archive.pst"), "not a message");
+                File.WriteAllText(Path.Combine(run.Folder, "in", "notes.txt"), "not a message either");
                 run.AddFolder(Path.Combine(run.Folder, "in"));
-                Assert.Equal("2 Files Selected", run.Get<Label>("noOfFilesLbl").Text);
+                Assert.Equal("3 Files Selected", run.Get<Label>("noOfFilesLbl").Text);
 
                 string output = run.Convert(Path.Combine(run.Folder, "out"));
                 Assert.Equal(new[] { "a.xps" }, Documents(Path.Combine(output, "in")));
                 Assert.Equal(new[] { "b.xps" }, Documents(Path.Combine(output, "in", "sub")));
+                Assert.StartsWith("Converting Process has been Completed, 1 File(s) could not be Converted...", run.Messages[0]);
             }
         }
     }

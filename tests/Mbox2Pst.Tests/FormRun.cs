@@ -97,8 +97,8 @@ namespace Mbox2Pst.Tests
             Assert.True(done());
         }
 
-        // An Outlook message from Ann to Bob, with a text body and, where named, one attachment.
-        public string Message(string name, string subject, DateTime sentUtc, string attachment = null)
+        // An Outlook message from Ann to Bob, with a text body and, where named, one attachment: the data given, else a line naming it.
+        public string Message(string name, string subject, DateTime sentUtc, string attachment = null, string data = null)
         {
             string path = Path.Combine(Folder, name);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -108,7 +108,7 @@ namespace Mbox2Pst.Tests
                 email.SentOn = sentUtc;
                 email.BodyText = "Body of " + subject;
                 if (attachment != null)
-                    email.Attachments.Add(new MemoryStream(Encoding.UTF8.GetBytes("data of " + attachment)), attachment);
+                    email.Attachments.Add(new MemoryStream(Encoding.UTF8.GetBytes(data ?? "data of " + attachment)), attachment);
                 email.Save(path);
             }
             return path;
