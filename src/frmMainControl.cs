@@ -27,7 +27,7 @@ namespace Mbox2Pst
         private bool global_cancelExecution = false;    //To Cancel Execution
         private Thread mthRun = null;
         private int global_sort = 0;
-        private string bath_destPath = String.Empty;
+        private string base_sourcePath = String.Empty;
         //
         private String Value1 = String.Empty;
         private String RegNumber = String.Empty;
@@ -64,13 +64,13 @@ namespace Mbox2Pst
         {
             System.Drawing.Graphics graphicsObj;
             graphicsObj = this.CreateGraphics();
-            float sctrCtr = this.Width / 2;
+            float formCenter = this.Width / 2;
             System.Drawing.SizeF sizef = graphicsObj.MeasureString(this.Text.Trim(), this.Font);
-            double sctrCtr2 = sctrCtr - sizef.Width / 2;
+            double titleLeft = formCenter - sizef.Width / 2;
             sizef = graphicsObj.MeasureString(" ", this.Font);
-            double widgSizeTxt = sizef.Width;
+            double spaceWidth = sizef.Width;
             string tmpTitleName = " ";
-            for (double i = 0; (i + widgSizeTxt) < sctrCtr2; i += widgSizeTxt)
+            for (double i = 0; (i + spaceWidth) < titleLeft; i += spaceWidth)
                 tmpTitleName += " ";
             this.Text = tmpTitleName + this.Text.Trim();
 
@@ -373,7 +373,7 @@ namespace Mbox2Pst
         {
             try
             {
-                int lenofPath = bath_destPath.Length;
+                int lenofPath = base_sourcePath.Length;
                 int failedCnt = 0;
                 //
                 for (int cnt = 0; cnt < fileList.Count; cnt++)
@@ -382,24 +382,24 @@ namespace Mbox2Pst
                     {
                         break;
                     }
-                    String EightDiffB = String.Empty;
+                    String srcFileName = String.Empty;
                     int bsCnt = fileList[cnt].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
-                    { EightDiffB = fileList[cnt].ToString().Substring(bsCnt + 1); bsCnt = EightDiffB.ToString().LastIndexOf('.'); if (bsCnt != -1) { EightDiffB = EightDiffB.ToString().Substring(0, bsCnt); } }
+                    { srcFileName = fileList[cnt].ToString().Substring(bsCnt + 1); bsCnt = srcFileName.ToString().LastIndexOf('.'); if (bsCnt != -1) { srcFileName = srcFileName.ToString().Substring(0, bsCnt); } }
 
                     String TmpDest100 = String.Empty;
-                    String TmpDest10 = String.Empty;
-                    bsCnt = bath_destPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    String destFolder = String.Empty;
+                    bsCnt = base_sourcePath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
                     {
-                        TmpDest100 = bath_destPath.ToString().Substring(bsCnt + 1);
-                        TmpDest10 = TmpDest100;
+                        TmpDest100 = base_sourcePath.ToString().Substring(bsCnt + 1);
+                        destFolder = TmpDest100;
                         try
                         {
-                            TmpDest10 = destPathTxtBx.Text + "\\" + TmpDest10;
-                            if (!Directory.Exists(TmpDest10))
+                            destFolder = destPathTxtBx.Text + "\\" + destFolder;
+                            if (!Directory.Exists(destFolder))
                             {
-                                DirectoryInfo di = Directory.CreateDirectory(TmpDest10);
+                                DirectoryInfo di = Directory.CreateDirectory(destFolder);
                             }
                         }
                         catch
@@ -408,32 +408,32 @@ namespace Mbox2Pst
                     }
                     else
                     {
-                        TmpDest10 = destPathTxtBx.Text;
+                        destFolder = destPathTxtBx.Text;
                     }
 
-                    String TmpDest30 = fileList[cnt].ToString().Substring(lenofPath + 1);
-                    bsCnt = bath_destPath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    String relativePath = fileList[cnt].ToString().Substring(lenofPath + 1);
+                    bsCnt = base_sourcePath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
                     if (bsCnt != -1)
                     {
                         while (bsCnt != -1)
                         {
-                            bsCnt = TmpDest30.IndexOf(Path.DirectorySeparatorChar);
+                            bsCnt = relativePath.IndexOf(Path.DirectorySeparatorChar);
                             if (bsCnt == -1)
                             {
                                 break;
                             }
 
-                            String EightB = TmpDest30.Substring(0, bsCnt);
+                            String subFolder = relativePath.Substring(0, bsCnt);
                             //
-                            if (!Directory.Exists(TmpDest10 + "\\" + EightB))
+                            if (!Directory.Exists(destFolder + "\\" + subFolder))
                             {
-                                TmpDest10 = TmpDest10 + "\\" + EightB;
-                                DirectoryInfo di = Directory.CreateDirectory(TmpDest10);
+                                destFolder = destFolder + "\\" + subFolder;
+                                DirectoryInfo di = Directory.CreateDirectory(destFolder);
                             }
                             else
-                            { TmpDest10 = TmpDest10 + "\\" + EightB; }
-                            TmpDest30 = TmpDest30.Remove(0, bsCnt + 1);
+                            { destFolder = destFolder + "\\" + subFolder; }
+                            relativePath = relativePath.Remove(0, bsCnt + 1);
                         }
                     }
 
@@ -448,7 +448,7 @@ namespace Mbox2Pst
                         //Alter the eml Headers
                         MailMessage mailMessage = MailMessage.Load(fileList[cnt].ToString(), Aspose.Email.Mail.MailMessageLoadOptions.DefaultMsg);
 
-                        string tmpPath = TmpDest10 + "\\" + EightDiffB + ".htm";
+                        string tmpPath = destFolder + "\\" + srcFileName + ".htm";
                         mailMessage.Save(tmpPath, Aspose.Email.Mail.SaveOptions.DefaultHtml);
                         byte[] bodyContent = null;
 
@@ -490,7 +490,7 @@ namespace Mbox2Pst
                                 }
                                 sAtch = Path.GetFileName(sAtch);
 
-                                string sFolder = TmpDest10 + "\\Income Doc (No Text in Email) - Attachments";
+                                string sFolder = destFolder + "\\Income Doc (No Text in Email) - Attachments";
                                 if (!Directory.Exists(sFolder)) Directory.CreateDirectory(sFolder);
                                 string sTmp = sFolder + "\\" + sAtch;
                                 if (File.Exists(sTmp))
@@ -536,25 +536,25 @@ namespace Mbox2Pst
                         if (this.global_sort != 0)
                         {
                             fileNameFilled = FormFileNameFV(mailMessage, cnt);
-                            tmpDestFullPath = TmpDest10 + "\\" + fileNameFilled + ".xps";
+                            tmpDestFullPath = destFolder + "\\" + fileNameFilled + ".xps";
                             if (File.Exists(tmpDestFullPath))
                             {
                                 tmpDestFullPath = string.Empty;
-                                tmpDestFullPath = TmpDest10 + "\\" + fileNameFilled + ". " + cnt.ToString() + ".xps";
+                                tmpDestFullPath = destFolder + "\\" + fileNameFilled + ". " + cnt.ToString() + ".xps";
                             }
                             try { using (FileStream fs = File.Create(tmpDestFullPath)) { File.Create(tmpDestFullPath).Close(); } }
                             catch { }
                             if (File.Exists(tmpDestFullPath)) File.Delete(tmpDestFullPath); //delete the temp file.
                             //else no temp file found.
-                            else tmpDestFullPath = TmpDest10 + "\\" + EightDiffB + ".xps";
+                            else tmpDestFullPath = destFolder + "\\" + srcFileName + ".xps";
                         }
                         else
                         {
-                            tmpDestFullPath = TmpDest10 + "\\" + EightDiffB + ".xps";
+                            tmpDestFullPath = destFolder + "\\" + srcFileName + ".xps";
                             if (File.Exists(tmpDestFullPath))
                             {
                                 tmpDestFullPath = string.Empty;
-                                tmpDestFullPath = TmpDest10 + "\\" + EightDiffB + ". " + cnt.ToString() + ".xps";
+                                tmpDestFullPath = destFolder + "\\" + srcFileName + ". " + cnt.ToString() + ".xps";
                             }
                         }
                         //
@@ -670,7 +670,7 @@ namespace Mbox2Pst
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                 {
                     txtExtractLocation.Text = folderBrowserDialog1.SelectedPath;
-                    bath_destPath = folderBrowserDialog1.SelectedPath;
+                    base_sourcePath = folderBrowserDialog1.SelectedPath;
                     fileList.Clear();
                     int ctr = 1;
                     string[] filesArr = Directory.GetFiles(txtExtractLocation.Text.Trim(), "*.*", SearchOption.AllDirectories);
@@ -702,7 +702,7 @@ namespace Mbox2Pst
             }
         }
 
-        private void btnUnInstl_Click(object sender, EventArgs e)
+        private void picExit_Click(object sender, EventArgs e)
         {
 
             string msg = "Are you sure?\n\nAplication Closing will stop all processing being done " +
@@ -755,7 +755,7 @@ namespace Mbox2Pst
             }
         }
 
-        private void directExtractBtn_Click(object sender, EventArgs e)
+        private void btnCancelProcessing_Click(object sender, EventArgs e)
         {
 
             if (this.btnDirectPSTCreation.Text == "Stop Processing")
@@ -800,7 +800,7 @@ namespace Mbox2Pst
                     if (bsCnt != -1)
                     {
                         folderPath = fileList[0].ToString().Substring(0, bsCnt + 1);
-                        bath_destPath = fileList[0].ToString().Substring(0, bsCnt);
+                        base_sourcePath = fileList[0].ToString().Substring(0, bsCnt);
                     }
                 }
             }
@@ -1297,7 +1297,7 @@ namespace Mbox2Pst
             this.picExit.Size = new System.Drawing.Size(99, 29);
             this.picExit.TabIndex = 72;
             this.picExit.TabStop = false;
-            this.picExit.Click += new System.EventHandler(this.btnUnInstl_Click);
+            this.picExit.Click += new System.EventHandler(this.picExit_Click);
             // 
             // picWebsite
             // 
@@ -1382,7 +1382,7 @@ namespace Mbox2Pst
             this.btnCancelProcessing.Text = "Stop Processing";
             this.btnCancelProcessing.UseVisualStyleBackColor = false;
             this.btnCancelProcessing.Visible = false;
-            this.btnCancelProcessing.Click += new System.EventHandler(this.directExtractBtn_Click);
+            this.btnCancelProcessing.Click += new System.EventHandler(this.btnCancelProcessing_Click);
             // 
             // picAddFiles
             // 
