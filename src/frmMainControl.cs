@@ -124,10 +124,7 @@ namespace Mbox2Pst
                 }
             }
             //
-            if (fileList.Count > 0)
-            { this.noOfFilesLbl.Text = fileList.Count.ToString() + " Files Selected"; }
-            else
-            { this.noOfFilesLbl.Text = fileList.Count.ToString() + " Files Selected"; }
+            this.noOfFilesLbl.Text = fileList.Count.ToString() + " Files Selected";
 
             this.EmailFilessview.DataSource = null;
             this.EmailFilessview.DataSource = this.arrayDataRw;
@@ -455,21 +452,7 @@ namespace Mbox2Pst
                         bodyContent = System.IO.File.ReadAllBytes(tmpPath);
 
                         MapiMessage mapiMessage = MapiMessage.FromMailMessage(mailMessage);
-                        string attchmentNames = string.Empty, ccStr = string.Empty, bccStr = string.Empty, dtStr = string.Empty;
-                        try { string sstr = mailMessage.Date.ToString(); }
-                        catch { }
-
-                        ccStr = string.Empty;
-                        try
-                        {
-
-                            if (mailMessage.CC.Count > 0)
-                            {
-                                string ssStr = mailMessage.CC.ToString();
-                            }
-                        }
-                        catch { }
-                        attchmentNames = string.Empty;
+                        string attchmentNames = string.Empty;
                         try
                         {
 
@@ -509,12 +492,8 @@ namespace Mbox2Pst
 
                         }
                         catch { }
-                        string newHeader = string.Empty;
-
-                        string headerTitle = string.Empty;
-                        try { headerTitle = "Email"; }
-                        catch { }
-                        newHeader = "<br> <div style=\"color:Red; line-height:30px !important; width:650px; height:100px !important; background-color:Yellow; font-size:14px; font-family:Calibri\"><p style=\"background-color:White; color:Red; font-size:18px; font-family:Calibri; font-weight:bold; align: center\">" + headerTitle + "</p>";
+                        string headerTitle = "Email";
+                        string newHeader = "<br> <div style=\"color:Red; line-height:30px !important; width:650px; height:100px !important; background-color:Yellow; font-size:14px; font-family:Calibri\"><p style=\"background-color:White; color:Red; font-size:18px; font-family:Calibri; font-weight:bold; align: center\">" + headerTitle + "</p>";
                         try { if (mailMessage.Date.ToString().Length > 0) newHeader = newHeader + "<h5>Date: " + mailMessage.Date.ToString() + "</h5>"; } catch { }
                         try { if (mailMessage.From.ToString().Length > 0) newHeader = newHeader + "<h5>From: " + System.Net.WebUtility.HtmlEncode(mailMessage.From.ToString()) + "</h5>"; } catch { }
                         try { if (mailMessage.To.ToString().Length > 0) newHeader = newHeader + "<h5>To: " + System.Net.WebUtility.HtmlEncode(mailMessage.To.ToString()) + "</h5>"; } catch { }
@@ -672,7 +651,6 @@ namespace Mbox2Pst
                     txtExtractLocation.Text = folderBrowserDialog1.SelectedPath;
                     base_sourcePath = folderBrowserDialog1.SelectedPath;
                     fileList.Clear();
-                    int ctr = 1;
                     string[] filesArr = Directory.GetFiles(txtExtractLocation.Text.Trim(), "*.*", SearchOption.AllDirectories);
                     foreach (string file in filesArr)
                     {
@@ -682,15 +660,11 @@ namespace Mbox2Pst
                             int iCtr = fileList.Add(file);
                             fStr = new fileData();
                             fStr.FileName = file;
-                            ctr += 1;
                             int iRow = arrayData.Add(fStr);
                         }
                     }
 
-                    if (this.fileList.Count > 0)
-                    { this.noOfFilesLbl.Text = fileList.Count.ToString() + " Files Selected"; }
-                    else
-                    { this.noOfFilesLbl.Text = fileList.Count.ToString() + " Files Selected"; }
+                    this.noOfFilesLbl.Text = fileList.Count.ToString() + " Files Selected";
 
                     this.EmailFilessview.DataSource = null;
                     this.EmailFilessview.DataSource = this.arrayDataRw;
@@ -795,11 +769,9 @@ namespace Mbox2Pst
                 if (openFileDialog2.ShowDialog() == DialogResult.OK)
                 {
                     fillGrid("O", openFileDialog2.FileNames);
-                    string folderPath = string.Empty;
                     int bsCnt = fileList[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
                     {
-                        folderPath = fileList[0].ToString().Substring(0, bsCnt + 1);
                         base_sourcePath = fileList[0].ToString().Substring(0, bsCnt);
                     }
                 }
