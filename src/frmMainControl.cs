@@ -86,22 +86,20 @@ namespace Mbox2Pst
         #region Grid View Logic
         private void fillGrid(string sortMode, string[] fileArr)
         {
-            string file;
             fileData strFiles;
             fileList.Clear();
             if (sortMode != "O") //By  default Sorting
             {
                 string[] filesArr = Directory.GetFiles(txtExtractLocation.Text.Trim(), "*.*", SearchOption.AllDirectories);
-                foreach (string s in filesArr)
+                foreach (string file in filesArr)
                 {
-                    file = s;
                     if ((!(file.ToLower().EndsWith(".pst"))) &&
                       (!(file.ToLower().EndsWith(".cab"))))
                     {
-                        int iCtr = fileList.Add(file);
+                        fileList.Add(file);
                         strFiles = new fileData();
                         strFiles.FileName = file;
-                        int iRow = this.arrayDataRw.Add(strFiles);
+                        this.arrayDataRw.Add(strFiles);
                         sno += 1;
                     }
                 }
@@ -109,10 +107,9 @@ namespace Mbox2Pst
             }//
             else
             {
-                foreach (string file_loc in fileArr)
+                foreach (string file in fileArr)
                 {
-                    file = file_loc;
-                    int iCtr = fileList.Add(file);
+                    fileList.Add(file);
                     if (!array_selected.Contains(file))
                     {
                         strFiles = new fileData();
@@ -254,9 +251,9 @@ namespace Mbox2Pst
             string from = string.Empty, subj = string.Empty;
             try
             {
-                if (mailMessage.Subject.ToString().Length > 0)
+                if (mailMessage.Subject.Length > 0)
                 {
-                    subj = mailMessage.Subject.ToString();
+                    subj = mailMessage.Subject;
                     subj = subj.Trim();
                     subj = subj.Replace(':', '_');
                     subj = subj.Replace('*', '_');
@@ -382,21 +379,19 @@ namespace Mbox2Pst
                     String srcFileName = String.Empty;
                     int bsCnt = fileList[cnt].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
-                    { srcFileName = fileList[cnt].ToString().Substring(bsCnt + 1); bsCnt = srcFileName.ToString().LastIndexOf('.'); if (bsCnt != -1) { srcFileName = srcFileName.ToString().Substring(0, bsCnt); } }
+                    { srcFileName = fileList[cnt].ToString().Substring(bsCnt + 1); bsCnt = srcFileName.LastIndexOf('.'); if (bsCnt != -1) { srcFileName = srcFileName.Substring(0, bsCnt); } }
 
-                    String TmpDest100 = String.Empty;
                     String destFolder = String.Empty;
-                    bsCnt = base_sourcePath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    bsCnt = base_sourcePath.LastIndexOf(Path.DirectorySeparatorChar);
                     if (bsCnt != -1)
                     {
-                        TmpDest100 = base_sourcePath.ToString().Substring(bsCnt + 1);
-                        destFolder = TmpDest100;
+                        destFolder = base_sourcePath.Substring(bsCnt + 1);
                         try
                         {
                             destFolder = destPathTxtBx.Text + "\\" + destFolder;
                             if (!Directory.Exists(destFolder))
                             {
-                                DirectoryInfo di = Directory.CreateDirectory(destFolder);
+                                Directory.CreateDirectory(destFolder);
                             }
                         }
                         catch
@@ -409,7 +404,7 @@ namespace Mbox2Pst
                     }
 
                     String relativePath = fileList[cnt].ToString().Substring(lenofPath + 1);
-                    bsCnt = base_sourcePath.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                    bsCnt = base_sourcePath.LastIndexOf(Path.DirectorySeparatorChar);
 
                     if (bsCnt != -1)
                     {
@@ -426,7 +421,7 @@ namespace Mbox2Pst
                             if (!Directory.Exists(destFolder + "\\" + subFolder))
                             {
                                 destFolder = destFolder + "\\" + subFolder;
-                                DirectoryInfo di = Directory.CreateDirectory(destFolder);
+                                Directory.CreateDirectory(destFolder);
                             }
                             else
                             { destFolder = destFolder + "\\" + subFolder; }
@@ -447,9 +442,7 @@ namespace Mbox2Pst
 
                         string tmpPath = destFolder + "\\" + srcFileName + ".htm";
                         mailMessage.Save(tmpPath, Aspose.Email.Mail.SaveOptions.DefaultHtml);
-                        byte[] bodyContent = null;
-
-                        bodyContent = System.IO.File.ReadAllBytes(tmpPath);
+                        byte[] bodyContent = System.IO.File.ReadAllBytes(tmpPath);
 
                         MapiMessage mapiMessage = MapiMessage.FromMailMessage(mailMessage);
                         string attchmentNames = string.Empty;
@@ -478,8 +471,7 @@ namespace Mbox2Pst
                                 string sTmp = sFolder + "\\" + sAtch;
                                 if (File.Exists(sTmp))
                                 {
-                                    string st = cnt.ToString() + ". " + sAtch;
-                                    sAtch = st;
+                                    sAtch = cnt.ToString() + ". " + sAtch;
                                     sTmp = sFolder + "\\" + sAtch;
                                 }
                                 attachment.Save(sTmp);
@@ -499,8 +491,8 @@ namespace Mbox2Pst
                         try { if (mailMessage.To.ToString().Length > 0) newHeader = newHeader + "<h5>To: " + System.Net.WebUtility.HtmlEncode(mailMessage.To.ToString()) + "</h5>"; } catch { }
                         try { if (mailMessage.CC.Count > 0) newHeader = newHeader + "<h5>CC: " + System.Net.WebUtility.HtmlEncode(mailMessage.CC.ToString()) + "</h5>"; } catch { }
                         try { if (mailMessage.Bcc.Count > 0) newHeader = newHeader + "<h5>Bcc: " + System.Net.WebUtility.HtmlEncode(mailMessage.Bcc.ToString()) + "</h5>"; } catch { }
-                        try { if (mailMessage.Subject.ToString().Length > 0) newHeader = newHeader + "<h5>Subject: " + System.Net.WebUtility.HtmlEncode(mailMessage.Subject.ToString()) + "</h5>"; } catch { }
-                        try { if (attchmentNames.Length > 0) newHeader = newHeader + "<h5>Attachment: " + System.Net.WebUtility.HtmlEncode(attchmentNames.ToString()) + "</h5>"; } catch { }
+                        try { if (mailMessage.Subject.Length > 0) newHeader = newHeader + "<h5>Subject: " + System.Net.WebUtility.HtmlEncode(mailMessage.Subject) + "</h5>"; } catch { }
+                        try { if (attchmentNames.Length > 0) newHeader = newHeader + "<h5>Attachment: " + System.Net.WebUtility.HtmlEncode(attchmentNames) + "</h5>"; } catch { }
                         newHeader += "<hr></div>";
                         newHeader += System.Text.Encoding.UTF8.GetString(bodyContent);
                         newHeader += "<br>";
@@ -518,7 +510,6 @@ namespace Mbox2Pst
                             tmpDestFullPath = destFolder + "\\" + fileNameFilled + ".xps";
                             if (File.Exists(tmpDestFullPath))
                             {
-                                tmpDestFullPath = string.Empty;
                                 tmpDestFullPath = destFolder + "\\" + fileNameFilled + ". " + cnt.ToString() + ".xps";
                             }
                             try { using (FileStream fs = File.Create(tmpDestFullPath)) { File.Create(tmpDestFullPath).Close(); } }
@@ -532,7 +523,6 @@ namespace Mbox2Pst
                             tmpDestFullPath = destFolder + "\\" + srcFileName + ".xps";
                             if (File.Exists(tmpDestFullPath))
                             {
-                                tmpDestFullPath = string.Empty;
                                 tmpDestFullPath = destFolder + "\\" + srcFileName + ". " + cnt.ToString() + ".xps";
                             }
                         }
@@ -547,7 +537,7 @@ namespace Mbox2Pst
                         failedCnt += 1;
                     }
 
-                    updateProgressStatus((cnt + 1));
+                    updateProgressStatus(cnt + 1);
                 }
                 String strMsg_T = String.Empty;
                 if (global_cancelExecution == true) { strMsg_T = "Converting Process has been Stopped Forecfully..."; }
@@ -617,13 +607,12 @@ namespace Mbox2Pst
             if (result == DialogResult.Yes)
             {
                 global_cancelExecution = true;
-                string strTmp = "winword";
                 Process[] workers = Process.GetProcesses();
                 {
                     foreach (Process worker in workers)
                     {
                         string workerName = worker.ProcessName.ToLower();
-                        if (workerName.Contains(strTmp))
+                        if (workerName.Contains("winword"))
                             worker.CloseMainWindow();
                     }
                 }
@@ -657,10 +646,10 @@ namespace Mbox2Pst
                         if ((!(file.ToLower().EndsWith(".pst"))) &&
                           (!(file.ToLower().EndsWith(".cab"))))
                         {
-                            int iCtr = fileList.Add(file);
+                            fileList.Add(file);
                             fStr = new fileData();
                             fStr.FileName = file;
-                            int iRow = arrayData.Add(fStr);
+                            arrayData.Add(fStr);
                         }
                     }
 
@@ -686,13 +675,12 @@ namespace Mbox2Pst
                                        MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
-                string strTmp = "winword";
                 Process[] workers = Process.GetProcesses();
                 {
                     foreach (Process worker in workers)
                     {
                         string workerName = worker.ProcessName.ToLower();
-                        if (workerName.Contains(strTmp))
+                        if (workerName.Contains("winword"))
                             worker.CloseMainWindow();
                     }
                 }
@@ -703,17 +691,17 @@ namespace Mbox2Pst
         private void btnAbt_Click(object sender, EventArgs e)
         {
 
-            DialogResult dlgLicPol = new About().ShowDialog();
+            new About().ShowDialog();
         }
 
         private void picBuy_Click(object sender, EventArgs e)
         {
-            Process p = System.Diagnostics.Process.Start("http://www.converter-vendor.example");
+            System.Diagnostics.Process.Start("http://www.converter-vendor.example");
         }
 
         private void picWebsite_Click(object sender, EventArgs e)
         {
-            Process p = System.Diagnostics.Process.Start("http://www.converter-vendor.example");
+            System.Diagnostics.Process.Start("http://www.converter-vendor.example");
         }
 
         private void btnReg_Click(object sender, EventArgs e)
@@ -819,10 +807,7 @@ namespace Mbox2Pst
                     if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                     {
                         //
-                        string tmpFileName = String.Empty;
-
-                        DateTime dTime = DateTime.Now;
-                        tmpFileName = dTime.ToString("dd_MM_yyyy_HH_mm_ss");
+                        string tmpFileName = DateTime.Now.ToString("dd_MM_yyyy_HH_mm_ss");
 
                         string tmpDestPath = this.folderBrowserDialog1.SelectedPath;
                         tmpDestPath += "\\Mbox2Pst_" + tmpFileName; //destination path for creating email files
@@ -891,7 +876,7 @@ namespace Mbox2Pst
             {
                 SetTotalSearchFilesCallback d = new SetTotalSearchFilesCallback(SetTotalSearchFiles);
                 object[] objParam = new object[] { Total };
-                object o = this.Invoke(d, objParam);
+                this.Invoke(d, objParam);
             }
         }
 
@@ -923,7 +908,7 @@ namespace Mbox2Pst
                 {
                     SetProgreessCallback d = new SetProgreessCallback(updateProgressStatus);
                     object[] objParam = new object[] { Total };
-                    object o = this.Invoke(d, objParam);
+                    this.Invoke(d, objParam);
                 }
                 else
                 {
@@ -941,9 +926,7 @@ namespace Mbox2Pst
                             break;
                         default:
                             this.lblBottomMsg2.Visible = true;
-                            string tmpStr = string.Empty;
-                            tmpStr = tmpStr + Total.ToString() + " files processed.";
-                            this.lblBottomMsg2.Text = tmpStr;
+                            this.lblBottomMsg2.Text = Total.ToString() + " files processed.";
                             break;
                     }
                 }
@@ -1005,7 +988,7 @@ namespace Mbox2Pst
                 else
                 {
                     btnButtonsEnablerCallback i = new btnButtonsEnablerCallback(btnButtonsEnabler);
-                    object o = this.Invoke(i, new object[] { });
+                    this.Invoke(i, new object[] { });
                 }
             }
             catch
